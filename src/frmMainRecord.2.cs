@@ -2,9 +2,6 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
-using acclImapiWrapper;
-using CdSampleCode.CdRecorderSdk;
-using CdSampleCode.Audio;
 using Un4seen.Bass;
 using Un4seen.Bass.AddOn.Wma;
 

@@ -8,20 +8,12 @@ using System.Threading;
 using System.Management;
 using System.Text;
 using Un4seen.Bass;
-using Un4seen.Bass.AddOn.Mix;
-using Un4seen.Bass.AddOn.Enc;
 using Un4seen.Bass.AddOn.Wma;
-using Un4seen.BassAsio;
-using Un4seen.BassWasapi;
-using Un4seen.Bass.AddOn.Cd;
 using Un4seen.Bass.Misc;
 using Arbingersys.Audio.Aumplib;
 using System.Runtime;
 using DotNetSkin.SkinControls;
-using Microsoft.Samples.WinForms.Extras;
 using NCTDATACDWRITER2Lib;
-using LicenseDNA;
-using mavinsys;
 
 namespace PelnoNix
 {
@@ -127,7 +119,7 @@ namespace PelnoNix
             {
                 string dir = Environment.SystemDirectory;
                 string[] dir1 = dir.Split('\\');
-                string dirname = dir1[0] + "\\" + dir1[1];
+                string dirname = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
                 if (File.Exists (AppDomain.CurrentDomain.BaseDirectory + "lame_enc.txt") == false)
                 {
                     exportToWav();
@@ -261,7 +253,7 @@ namespace PelnoNix
             {
                 string dir = Environment.SystemDirectory;
                 string[] dir1 = dir.Split('\\');
-                string dirname = dir1[0] + "\\" + dir1[1];
+                string dirname = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
                 if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "lame_enc.txt") == false)
                 {
                     exportToMP3();
@@ -310,7 +302,6 @@ namespace PelnoNix
             string[] dir1 = systemdir.Split(':');
             string drivename = dir1[0];
             int index1 = systemdir.LastIndexOf('\\');//d:\\windows\\system32
-            string nctdir = systemdir.Substring(0, index1);
             try
             {
                 if (File.Exists(drivename + ":\\Program Files\\NCT\\DiscWriter2\\Redist\\NCTDataCDWriter2.dll"))

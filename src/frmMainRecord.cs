@@ -3,11 +3,7 @@ namespace PelnoNix
     using DotNetSkin.SkinControls;
     using Framework.Controls;
     using GradientControls;
-    using LicenseDNA;
-    using lineEffect;
-    using mavinsys;
     using Un4seen.Bass;
-    using Iconits;
     using Microsoft.Win32;
     using System;
     using System.CodeDom;
@@ -25,12 +21,6 @@ namespace PelnoNix
 
     public partial class frmMainRecord : Form
     {
-        #region Designer
-
-        private ListBox lstPlayItems;
-
-        #endregion
-
         private void frmMainRecord_Load(object sender, EventArgs e)
         {
             try
@@ -47,7 +37,6 @@ namespace PelnoNix
                 splitVal = System.Environment.SystemDirectory;
                 string s = splitVal;
                 split = s.Split('\\');
-                string stageDir = split[0] + "\\" + split[1];
 
                 
                 try
@@ -104,7 +93,7 @@ namespace PelnoNix
                     this.toolTip1.AutomaticDelay = 450;
                     this.trkBarVolume.Minimum = 2;
                     this.progressBar2.PositionMin = 0;
-                    this.progressBar3.PositionMax = 0;
+                    this.progressBar3.PositionMin = 0;
                     toolStripMenuItem2.Enabled = false;
                     if (File.Exists(Application.StartupPath + @"\track.ini"))
                     {
