@@ -285,6 +285,7 @@ namespace PelnoNix
 
 
                     timeProgress.Stop();
+                    timerUpdate.Stop();
                     if (_fileName != string.Empty)
                     {
                         Bass.BASS_ChannelPause(_stream);
@@ -490,6 +491,7 @@ namespace PelnoNix
                         }
                     case "2":
                         {
+                            timerUpdate.Stop();
                             stopplay();
                             break;
                         }
@@ -854,6 +856,7 @@ namespace PelnoNix
 
         private void menuControlsStop_Click(object sender, System.EventArgs e)
         {
+            timerUpdate.Stop();
             stopplay();
 
             btnPlay_0.Enabled = true;

@@ -17,6 +17,7 @@ namespace PelnoNix
             {
                 return;
             }
+            timerUpdate.Stop();
             stopplay();
             lstPlayItems.Items.AddRange(openFileDialog.FileNames);
             _fileName = openFileDialog.FileNames[0];

@@ -1,0 +1,186 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Un4seen.Bass;
+using Xunit;
+
+namespace PelnoNix.Tests
+{
+    public class PlaybackTests
+    {
+        private static string a, b;
+
+        /// <summary>Starts the window and opens two WAV files of one second through File › Open.</summary>
+        private static frmMainRecord StartWithFiles(double seconds = 1)
+        {
+            string folder = Ui.NewFolder();
+            a = Ui.WriteWav(Path.Combine(folder, "a.wav"), seconds);
+            b = Ui.WriteWav(Path.Combine(folder, "b.wav"), seconds, frequency: 880);
+            frmMainRecord form = Ui.Start();
+            frmMainRecord.MOutputFileName = folder;
+            using (new Dialogs(Ui.FileNames("a.wav", "b.wav")))
+                Ui.Click(form, "openToolStripMenuItem1");
+            return form;
+        }
+
+        private static long Position(frmMainRecord form)
+        {
+            return Bass.BASS_ChannelGetPosition(form._stream);
+        }
+
+        [Fact]
+        public void OpenListsTheFilesAndMakesTheFirstCurrent()
+        {
+            using (frmMainRecord form = StartWithFiles())
+            {
+                Assert.Equal(new[] { a, b }, Ui.Get<ListBox>(form, "lstPlayItems").Items.Cast<string>());
+                Assert.Equal(a, form._fileName);
+                Assert.Equal("2 Files", Ui.Get<Label>(form, "lblItemsCount").Text);
+                Assert.True(form.btnPlay_0.Enabled);
+                Assert.True(Ui.Get<ToolStripMenuItem>(form, "exportToMP3ToolStripMenuItem1").Enabled);
+            }
+        }
+
+        [Fact]
+        public void PlayPauseResumeAndStop()
+        {
+            using (frmMainRecord form = StartWithFiles(3))
+            {
+                form.btnPlay_0.PerformClick();
+                Ui.Pump(1200);
+                Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, Bass.BASS_ChannelIsActive(form._stream));
+                Assert.Equal("00:00:01", Ui.Get<Label>(form, "lblPresentTime").Text);
+                Assert.True(form.progressBar2.Position > 0);
+                Assert.NotNull(form.pictureBoxSpectrum.Image);
+
+                form.btnPause_1.PerformClick();
+                long held = Position(form);
+                Ui.Pump(300);
+                Assert.Equal(held, Position(form));
+
+                form.btnPlay_0.PerformClick();
+                Ui.Pump(300);
+                Assert.True(Position(form) > held);
+
+                form.btnStop_2.PerformClick();
+                Ui.Pump(300);
+                Assert.Equal(a, form._fileName);
+                Assert.Equal(BASSActive.BASS_ACTIVE_STOPPED, Bass.BASS_ChannelIsActive(form._stream));
+                Assert.Equal(0, Ui.Get<GradientControls.ColorTrackBar>(form, "colorTrackBar1").Value);
+            }
+        }
+
+        [Fact]
+        public void FastForwardAndRewindMoveThePosition()
+        {
+            using (frmMainRecord form = StartWithFiles(10))
+            {
+                form.btnPlay_0.PerformClick();
+                form.btnForward.PerformClick();
+                Ui.Pump(500);
+                float forward = Bass.BASS_ChannelBytes2Seconds(form._stream, Position(form));
+                Assert.True(forward > 2, "fast-forward reached " + forward + " s");
+
+                form.btnRewind.PerformClick();
+                Ui.Pump(500);
+                Assert.True(Bass.BASS_ChannelBytes2Seconds(form._stream, Position(form)) < forward);
+                form.btnStop_2.PerformClick();
+            }
+        }
+
+        [Fact]
+        public void NextAndPreviousChangeTheFile()
+        {
+            using (frmMainRecord form = StartWithFiles())
+            {
+                Ui.Click(form, "toolStripMenuItem4");
+                Assert.Equal(b, form._fileName);
+                Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, Bass.BASS_ChannelIsActive(form._stream));
+                Ui.Click(form, "toolStripMenuItem3");
+                Assert.Equal(a, form._fileName);
+                form.btnStop_2.PerformClick();
+            }
+        }
+
+        [Fact]
+        public void TheEndOfAFileMovesOnToTheNext()
+        {
+            frmMainRecord.k = 0;
+            using (frmMainRecord form = StartWithFiles(2.5))
+            {
+                form.btnPlay_0.PerformClick();
+                int first = form._stream;
+                Ui.Pump(2100);
+                Assert.NotEqual(first, form._stream);
+                Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, Bass.BASS_ChannelIsActive(form._stream));
+                form.btnStop_2.PerformClick();
+            }
+        }
+
+        [Fact]
+        public void EffectsAndTheRackTakeEffectOnTheNextPlay()
+        {
+            using (frmMainRecord form = StartWithFiles())
+            {
+                Ui.Get<CheckBox>(form, "chkEcho").Checked = true;
+                Ui.Get<ComboBox>(form, "comboBox1").Text = "Equalizer";
+                form.btnPlay_0.PerformClick();
+                Assert.NotEqual(0, Ui.Get<int>(form, "_fxEchoHandle"));
+                Assert.False(form.SoundEffectsChanged);
+                form.btnStop_2.PerformClick();
+            }
+        }
+
+        [Fact]
+        public void TheRackSetsTheBandsOrFlattensThem()
+        {
+            using (frmMainRecord form = StartWithFiles())
+            {
+                form.btnPlay_0.PerformClick();
+                int band = Ui.Get<int>(form, "_fxeq16000Handle");
+                BASS_FXPARAMEQ eq = new BASS_FXPARAMEQ(0, 0, 0);
+                foreach (string rack in new[] { "Equalizer", "Normal" })
+                {
+                    Ui.Get<ComboBox>(form, "comboBox1").Text = rack;
+                    Ui.Call(form, "comboMusicEffectsRack");
+                    Assert.True(Bass.BASS_FXGetParameters(band, eq));
+                    Assert.Equal(16000f, eq.fCenter);
+                    Assert.Equal(rack == "Equalizer" ? 15f : 0f, eq.fGain);
+                }
+                form.btnStop_2.PerformClick();
+            }
+        }
+
+        [Fact]
+        public void TheVolumeComesBackAfterARestart()
+        {
+            using (frmMainRecord form = Ui.Start())
+                form.trkBarVolume.Value = 55;
+            using (frmMainRecord form = Ui.Start())
+                Assert.Equal(55, form.trkBarVolume.Value);
+        }
+
+        [Fact]
+        public void IniFileReadsAMissingKeyAsEmpty()
+        {
+            IniFile ini = new IniFile(Path.Combine(Ui.NewFolder(), "track.ini"));
+            Assert.Equal("", ini.IniReadValue("trackvol", "value"));
+            ini.IniWriteValue("trackvol", "value", "7");
+            Assert.Equal("", ini.IniReadValue("trackvol", "other"));
+            Assert.Equal("7", ini.IniReadValue("trackvol", "value"));
+        }
+
+        [Fact]
+        public void AFileOfAnotherExtensionGetsTheMessage()
+        {
+            using (frmMainRecord form = Ui.Start())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                form._fileName = Path.Combine(Ui.NewFolder(), "notes.txt");
+                form.btnPlay_0.Enabled = true;
+                form.btnPlay_0.PerformClick();
+                Assert.Contains("Recognized File extensions .wav and .mp3", dialogs.Seen.Single());
+            }
+        }
+    }
+}
