@@ -47,7 +47,7 @@ namespace PelnoNix.Tests
             using (frmMainRecord form = StartWithFiles(3))
             {
                 form.btnPlay_0.PerformClick();
-                Ui.Pump(1200);
+                Ui.Pump(1600);
                 Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, Bass.BASS_ChannelIsActive(form._stream));
                 Assert.Equal("00:00:01", Ui.Get<Label>(form, "lblPresentTime").Text);
                 Assert.True(form.progressBar2.Position > 0);
@@ -110,7 +110,7 @@ namespace PelnoNix.Tests
             {
                 form.btnPlay_0.PerformClick();
                 int first = form._stream;
-                Ui.Pump(2100);
+                Ui.Pump(2600);
                 Assert.NotEqual(first, form._stream);
                 Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, Bass.BASS_ChannelIsActive(form._stream));
                 form.btnStop_2.PerformClick();

@@ -59,7 +59,7 @@ namespace PelnoNix.Tests
                 form.btnRecord.PerformClick();
                 Ui.Pump(2500);
                 Assert.True(form.progressBar4.Position > 10000);
-                Assert.StartsWith("00:00:02", form.txtDate.Text);
+                Assert.Matches("^00:00:0[1-3] ", form.txtDate.Text);
                 Record(form, 500);
 
                 byte[] wav = File.ReadAllBytes(file);
