@@ -93,27 +93,16 @@ namespace PelnoNix.Tests
             }
         }
 
-        /// <summary>Writes a 16-bit PCM WAV of a sine tone.</summary>
+        /// <summary>Writes a 16-bit PCM WAV of a sine tone, with the program's own WAV header.</summary>
         public static string WriteWav(string path, double seconds, int rate = 22050, int channels = 2, double frequency = 440)
         {
-            int frames = (int)(seconds * rate);
-            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
-            {
-                w.Write("RIFF".ToCharArray());
-                w.Write(36 + frames * channels * 2);
-                w.Write("WAVEfmt ".ToCharArray());
-                w.Write(16);
-                w.Write((short)1);
-                w.Write((short)channels);
-                w.Write(rate);
-                w.Write(rate * channels * 2);
-                w.Write((short)(channels * 2));
-                w.Write((short)16);
-                w.Write("data".ToCharArray());
-                w.Write(frames * channels * 2);
-                for (int i = 0; i < frames * channels; i++)
-                    w.Write((short)(16000 * Math.Sin(2 * Math.PI * frequency * (i / channels) / rate)));
-            }
+            MemoryStream data = new MemoryStream();
+            BinaryWriter samples = new BinaryWriter(data);
+            for (int i = 0; i < (int)(seconds * rate) * channels; i++)
+                samples.Write((short)(16000 * Math.Sin(2 * Math.PI * frequency * (i / channels) / rate)));
+            using (Stream wav = WaveStream.CreateStream(data, new WaveFormat(rate, 16, channels)))
+            using (FileStream file = File.Create(path))
+                wav.CopyTo(file);
             return path;
         }
 
