@@ -345,6 +345,10 @@ namespace PelnoNix
 
                 timeProgress.Stop();
                 timerLastTick.Stop();
+                progressBar2.Position = 0;
+                progressBar3.Position = 0;
+                pictureBoxSpectrum.Image = null;
+                pictureBoxSpectrum1.Image = null;
 
 
                 btnDelete.Enabled = true;

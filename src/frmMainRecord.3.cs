@@ -81,8 +81,7 @@ namespace PelnoNix
                     FileInfo fi = new FileInfo(inputFile);
                     soundFileSize = (int)fi.Length;
                     string st = outputFile.ToString();
-                    string[] str = st.Split('.');
-                    string str1 = str[0].ToString();
+                    string str1 = Path.ChangeExtension(st, null);
                     if (str1.EndsWith("."))
                     {
                         str1.Remove(str1.Length - 1, 1);
@@ -162,7 +161,7 @@ namespace PelnoNix
                 if (_fileName != "")
                 {
                     string[] sp_arr = _fileName.Split('.');
-                    if (sp_arr[1].ToLower() != "mp3")
+                    if (sp_arr[sp_arr.Length - 1].ToLower() != "mp3")
                     {
                         try
                         {

@@ -86,7 +86,6 @@ namespace PelnoNix
                 BASS_FXPARAMEQ eq = settings[band];
                 Bass.BASS_FXSetParameters(bands[band], equalizer ? eq : new BASS_FXPARAMEQ(eq.fCenter, eq.fBandwidth, 0f));
             }
-            SoundEffectsChanged = false;
         }
         #endregion
 

@@ -49,12 +49,17 @@ namespace PelnoNix.Tests
         [Fact]
         public void ExportToWavDecodesTheMp3ToTheRecordingsLength()
         {
-            using (var d = new Dialogs())
             using (var main = Ui.Start())
             {
-                main._fileName = ExportMp3(main, d);
-                main.exportToWav();
-                byte[] wav = File.ReadAllBytes(Path.Combine(folder, "rec.Wav"));
+                using (var d = new Dialogs())
+                    main._fileName = ExportMp3(main, d);
+                string chosen = Path.Combine(folder, "take.Wav");
+                using (var d = new Dialogs(Ui.FileNames("take.wav")))
+                {
+                    main.exportToWav();
+                    Assert.Contains(d.Seen, s => s.StartsWith("Done. | Successfully converted " + main._fileName + " to " + chosen));
+                }
+                byte[] wav = File.ReadAllBytes(chosen);
                 Assert.Equal("RIFF", Encoding.ASCII.GetString(wav, 0, 4));
                 Assert.Equal(new[] { 1, 2, 22050, 16 }, new int[] { BitConverter.ToInt16(wav, 20), BitConverter.ToInt16(wav, 22), BitConverter.ToInt32(wav, 24), BitConverter.ToInt16(wav, 34) });
                 Assert.InRange(BitConverter.ToInt32(wav, 40) / 4 / 22050.0, 1.0, 1.1);

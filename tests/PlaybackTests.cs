@@ -67,6 +67,8 @@ namespace PelnoNix.Tests
                 Assert.Equal(a, form._fileName);
                 Assert.Equal(BASSActive.BASS_ACTIVE_STOPPED, Bass.BASS_ChannelIsActive(form._stream));
                 Assert.Equal(0, Ui.Get<GradientControls.ColorTrackBar>(form, "colorTrackBar1").Value);
+                Assert.Equal(new[] { 0, 0 }, new[] { form.progressBar2.Position, form.progressBar3.Position });
+                Assert.Null(form.pictureBoxSpectrum1.Image);
             }
         }
 
@@ -118,36 +120,22 @@ namespace PelnoNix.Tests
         }
 
         [Fact]
-        public void EffectsAndTheRackTakeEffectOnTheNextPlay()
+        public void EffectsAndTheRackTakeEffectOnEveryPlay()
         {
             using (frmMainRecord form = StartWithFiles())
             {
                 Ui.Get<CheckBox>(form, "chkEcho").Checked = true;
-                Ui.Get<ComboBox>(form, "comboBox1").Text = "Equalizer";
-                form.btnPlay_0.PerformClick();
-                Assert.NotEqual(0, Ui.Get<int>(form, "_fxEchoHandle"));
-                Assert.False(form.SoundEffectsChanged);
-                form.btnStop_2.PerformClick();
-            }
-        }
-
-        [Fact]
-        public void TheRackSetsTheBandsOrFlattensThem()
-        {
-            using (frmMainRecord form = StartWithFiles())
-            {
-                form.btnPlay_0.PerformClick();
-                int band = Ui.Get<int>(form, "_fxeq16000Handle");
                 BASS_FXPARAMEQ eq = new BASS_FXPARAMEQ(0, 0, 0);
-                foreach (string rack in new[] { "Equalizer", "Normal" })
+                foreach (string rack in new[] { "Equalizer", "Equalizer", "Normal" })
                 {
                     Ui.Get<ComboBox>(form, "comboBox1").Text = rack;
-                    Ui.Call(form, "comboMusicEffectsRack");
-                    Assert.True(Bass.BASS_FXGetParameters(band, eq));
+                    form.btnPlay_0.PerformClick();
+                    Assert.NotEqual(0, Ui.Get<int>(form, "_fxEchoHandle"));
+                    Assert.True(Bass.BASS_FXGetParameters(Ui.Get<int>(form, "_fxeq16000Handle"), eq));
                     Assert.Equal(16000f, eq.fCenter);
                     Assert.Equal(rack == "Equalizer" ? 15f : 0f, eq.fGain);
+                    form.btnStop_2.PerformClick();
                 }
-                form.btnStop_2.PerformClick();
             }
         }
 

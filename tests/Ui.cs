@@ -106,10 +106,10 @@ namespace PelnoNix.Tests
             return path;
         }
 
-        /// <summary>A new empty folder under the temp folder.</summary>
+        /// <summary>A new empty folder under the temp folder, with a dot in its name as user folders may have.</summary>
         public static string NewFolder()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "pelnonix-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "pelnonix." + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
         }
