@@ -26,7 +26,7 @@ namespace PelnoNix
             buffer = new byte[bufferSize];
             recordProc = new RECORDPROC(Recording);
             Bass.BASS_RecordInit(device);
-            handle = Bass.BASS_RecordStart(format.nSamplesPerSec, format.nChannels, BASSRecord.BASS_RECORD_DEFAULT, recordProc, 0);
+            handle = Bass.BASS_RecordStart(format.nSamplesPerSec, format.nChannels, format.wBitsPerSample == 8 ? BASSRecord.BASS_SAMPLE_8BITS : BASSRecord.BASS_RECORD_DEFAULT, recordProc, 0);
         }
 
         private bool Recording(int channel, IntPtr data, int length, int user)

@@ -101,6 +101,7 @@ namespace PelnoNix
                                 Bass.BASS_Init(1, 44100, BASSInit.BASS_DEVICE_LATENCY, 0, null);
 
                                 // load the file
+                                Bass.BASS_StreamFree(_stream);
                                 _stream = Bass.BASS_StreamCreateFile(_fileName, 0, 0, BASSStream.BASS_SAMPLE_FLOAT | BASSStream.BASS_SAMPLE_FX | BASSStream.BASS_SAMPLE_SOFTWARE);
                                 if (_stream == 0)
                                 {
@@ -143,6 +144,7 @@ namespace PelnoNix
                             // ------------------------------------------for echo-------------------------------------------------
                             if (chkEcho.Checked == true)
                             {
+                                Bass.BASS_ChannelRemoveFX(_stream, _fxEchoHandle);
                                 _fxEchoHandle = Bass.BASS_ChannelSetFX(_stream, BASSFXType.BASS_FX_ECHO, 1);
                             }
                             if (chkEcho.Checked == false)
@@ -156,6 +158,7 @@ namespace PelnoNix
                             if (chkFlanger.Checked == true)
                             {
 
+                                Bass.BASS_ChannelRemoveFX(_stream, _fxFlangerHandle);
                                 _fxFlangerHandle = Bass.BASS_ChannelSetFX(_stream, BASSFXType.BASS_FX_FLANGER, 1);
                             }
                             if (chkFlanger.Checked == false)
@@ -168,6 +171,7 @@ namespace PelnoNix
                             if (chkDistortion.Checked == true)
                             {
 
+                                Bass.BASS_ChannelRemoveFX(_stream, _fxDistortionHandle);
                                 _fxDistortionHandle = Bass.BASS_ChannelSetFX(_stream, BASSFXType.BASS_FX_GARGLE, 1);
                             }
 
@@ -180,6 +184,7 @@ namespace PelnoNix
 
                             if (chkReverb.Checked == true)
                             {
+                                Bass.BASS_ChannelRemoveFX(_stream, _fxReverbHandle);
                                 _fxReverbHandle = Bass.BASS_ChannelSetFX(_stream, BASSFXType.BASS_FX_REVERB, 1);
                             }
                             if (chkReverb.Checked == false)
@@ -189,6 +194,7 @@ namespace PelnoNix
                             // -------------------------------for chorus--------------------------------------
                             if (chkChorus.Checked == true)
                             {
+                                Bass.BASS_ChannelRemoveFX(_stream, _fxChorusHandle);
                                 _fxChorusHandle = Bass.BASS_ChannelSetFX(_stream, BASSFXType.BASS_FX_CHORUS, 1);
                             }
                             if (chkChorus.Checked == false)
@@ -651,7 +657,7 @@ namespace PelnoNix
                 if (micmute == true)
                 {
                     _myRecProc = new RECORDPROC(MyRecoring);
-                    _recHandle = Bass.BASS_RecordStart(44100, 2, BASSRecord.BASS_RECORD_DEFAULT, _myRecProc, _encHandle);
+                    Bass.BASS_ChannelStop(_recHandle);
 
 
                 }
@@ -779,6 +785,7 @@ namespace PelnoNix
                     catch
                     {
                         this.Cursor = Cursors.Default;
+                        if (conflag) throw;
                     }
 
                     finally
@@ -801,6 +808,7 @@ namespace PelnoNix
             }
             catch (Exception)
             {
+                if (conflag) throw;
             }
         }
 

@@ -84,7 +84,7 @@ namespace PelnoNix
                     string str1 = Path.ChangeExtension(st, null);
                     if (str1.EndsWith("."))
                     {
-                        str1.Remove(str1.Length - 1, 1);
+                        str1 = str1.Remove(str1.Length - 1, 1);
                     }
                     outputFile = str1.ToString() +".Wav";
                     audioConverter.Convert(inputFile, outputFile, outputFileFormat, reporter);
@@ -235,6 +235,8 @@ namespace PelnoNix
                     }
                     catch
                     {
+                        ShowExceptionMsg("It cannot convert during Play,Recording (or) Restart Recording.");
+                        lblProgressInvisible.Visible = true;
                         return;
                     }
                 }
@@ -264,11 +266,11 @@ namespace PelnoNix
                         Lame_encdllFileNotFound myform = new Lame_encdllFileNotFound();
                         myform.ShowDialog();
                     }
-                    else if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\lame_enc.txt") == true)
+                    else if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "lame_enc.txt") == true)
                     {
                         File.Copy(dirname + "\\lame_enc.dll", AppDomain.CurrentDomain.BaseDirectory + "lame_enc.dll", true);
                         File.Delete(AppDomain.CurrentDomain.BaseDirectory + "\\lame_enc.txt");
-                        
+                        exportToMP3();
                     }
                 }
             }
@@ -419,7 +421,7 @@ namespace PelnoNix
                 if (lstPlayItems.Items.Count > 0)
                 {
                     index -= 1;
-                    if (index != -1)
+                    if (index > -1)
                     {
                         lstPlayItems.ClearSelected();
                         lstPlayItems.SelectedIndex = index;
@@ -666,7 +668,7 @@ namespace PelnoNix
                     }
                     lblTotalTime.Text = String.Format("{0:D2}:{1:D2}:{2:D2}", hhl, mml, bylast);
                     int bypresent = (int)positiontime;
-                    int hhp = bylast / 3600;
+                    int hhp = bypresent / 3600;
                     int mmp = (bypresent - (hhp * 3600)) / 60;
                     if (travkposflag == false)
                     {
@@ -928,6 +930,7 @@ namespace PelnoNix
 
         private void DrawSpectrum()
         {
+            Image old = pictureBoxSpectrum.Image, old1 = pictureBoxSpectrum1.Image;
             switch (specIdx)
             {
                 case 0:
@@ -974,6 +977,8 @@ namespace PelnoNix
                     break;
 
             }
+            if (old != null && old != pictureBoxSpectrum.Image) old.Dispose();
+            if (old1 != null && old1 != pictureBoxSpectrum1.Image) old1.Dispose();
         }
     }
 }

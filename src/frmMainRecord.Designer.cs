@@ -1457,10 +1457,10 @@ namespace PelnoNix
 
         [DllImport("shell32.dll", EntryPoint = "ShellExecuteA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
 
-        extern static long ShellExecute(long hwnd, string lpOperation,
+        extern static IntPtr ShellExecute(IntPtr hwnd, string lpOperation,
 
            string lpFile, string lpParameters,
-           string lpDirectory, long nShowCmd);
+           string lpDirectory, int nShowCmd);
 
         public int target;
         public int filedate;

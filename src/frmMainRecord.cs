@@ -394,7 +394,7 @@ namespace PelnoNix
                 dlg.ValidateNames = false;
                 string TimeOnly;
 
-                TimeOnly = DateTime.Now.ToString();
+                TimeOnly = DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 string s = TimeOnly;
                 string[] split;
                 String Datevar;
@@ -427,7 +427,7 @@ namespace PelnoNix
                     recordedData = new MemoryStream();
                     countSamplesRecorded = 0;
                     countSamplesRecorded = 0;
-                    lblFileName.Text = dlg.FileName + ".wav";
+                    lblFileName.Text = dlg.FileName.EndsWith(".wav", StringComparison.OrdinalIgnoreCase) ? dlg.FileName : dlg.FileName + ".wav";
                     this.toolTip1.SetToolTip(this.lblFileName, this.lblFileName.Text);
                     disabePlayerOptions();
                     enableRecordOptions();

@@ -925,7 +925,7 @@ namespace PelnoNix
 			txtDiscLabel.Enabled = En;
 
 			if(optWriteMethodManual.Checked == true)
-				cmbManualWriteMethod.Enabled = true;
+				cmbManualWriteMethod.Enabled = En;
 		}
 	}
 }

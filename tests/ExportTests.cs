@@ -81,20 +81,27 @@ namespace PelnoNix.Tests
         }
 
         [Fact]
-        public void ExportToWavOfAWavShowsTheException()
+        public void AnExportThatCannotConvertShowsTheException()
         {
-            using (var d = new Dialogs())
+            string eightBits = Path.Combine(folder, "rec8.wav");
+            using (Stream wav = WaveStream.CreateStream(new MemoryStream(new byte[22050]), new WaveFormat(22050, 8, 1)))
+            using (FileStream file = File.Create(eightBits))
+                wav.CopyTo(file);
             using (var main = Ui.Start())
             {
                 main._fileName = Ui.WriteWav(Path.Combine(folder, "rec.wav"), 1);
-                main.exportToWav();
-                Assert.Contains(d.Seen, s => s.StartsWith("Informaion | Exception: It cannot convert during Play,Recording (or) Restart Recording."));
-                Assert.DoesNotContain(d.Seen, s => s.StartsWith("Done."));
+                foreach (Action export in new Action[] { main.exportToWav, () => { main._fileName = eightBits; main.exportToMP3(); } })
+                    using (var d = new Dialogs())
+                    {
+                        export();
+                        Assert.Contains(d.Seen, s => s.StartsWith("Informaion | Exception: It cannot convert during Play,Recording (or) Restart Recording."));
+                        Assert.DoesNotContain(d.Seen, s => s.StartsWith("Done."));
+                    }
             }
         }
 
         [Fact]
-        public void ExportWithLameEncTxtButNoLameEncDllShowsItsDialog()
+        public void ExportWithLameEncTxtShowsItsDialogOrCopiesTheDllAndExports()
         {
             string marker = AppDomain.CurrentDomain.BaseDirectory + "lame_enc.txt";
             File.WriteAllText(marker, "");
@@ -105,11 +112,18 @@ namespace PelnoNix.Tests
                 {
                     Ui.Call(main, "menuFileExportMp3_Click", null, EventArgs.Empty);
                     Assert.Contains(d.Seen, s => s.StartsWith("lame_enc.dll Not Found | lame_enc.dll was not found in the Windows folder."));
+
+                    // the Windows folder is "" under Mono: its lame_enc.dll is this file of the working folder
+                    File.WriteAllText("\\lame_enc.dll", "");
+                    main._fileName = Ui.WriteWav(Path.Combine(folder, "rec.wav"), 1);
+                    Ui.Call(main, "menuFileExportMp3_Click", null, EventArgs.Empty);
+                    Assert.Contains(d.Seen, s => s.StartsWith("Done. | Successfully converted " + main._fileName));
                 }
             }
             finally
             {
                 File.Delete(marker);
+                File.Delete(AppDomain.CurrentDomain.BaseDirectory + "lame_enc.dll");
             }
         }
     }

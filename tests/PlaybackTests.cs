@@ -46,6 +46,7 @@ namespace PelnoNix.Tests
         {
             using (frmMainRecord form = StartWithFiles(3))
             {
+                Ui.Get<CheckBox>(form, "chkEcho").Checked = true;
                 form.btnPlay_0.PerformClick();
                 Ui.Pump(1600);
                 Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, Bass.BASS_ChannelIsActive(form._stream));
@@ -55,12 +56,14 @@ namespace PelnoNix.Tests
 
                 form.btnPause_1.PerformClick();
                 long held = Position(form);
+                int echo = Ui.Get<int>(form, "_fxEchoHandle");
                 Ui.Pump(300);
                 Assert.Equal(held, Position(form));
 
                 form.btnPlay_0.PerformClick();
                 Ui.Pump(300);
                 Assert.True(Position(form) > held);
+                Assert.False(Bass.BASS_ChannelRemoveFX(form._stream, echo)); // resuming replaced the echo, none stacked
 
                 form.btnStop_2.PerformClick();
                 Ui.Pump(300);
@@ -69,6 +72,11 @@ namespace PelnoNix.Tests
                 Assert.Equal(0, Ui.Get<GradientControls.ColorTrackBar>(form, "colorTrackBar1").Value);
                 Assert.Equal(new[] { 0, 0 }, new[] { form.progressBar2.Position, form.progressBar3.Position });
                 Assert.Null(form.pictureBoxSpectrum1.Image);
+
+                int stopped = form._stream;
+                form.btnPlay_0.PerformClick();
+                Assert.Equal(-1, Bass.BASS_ChannelGetLength(stopped));
+                form.btnStop_2.PerformClick();
             }
         }
 

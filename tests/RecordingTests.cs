@@ -1,8 +1,12 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
+using Un4seen.Bass;
 using Xunit;
 
 namespace PelnoNix.Tests
@@ -33,6 +37,8 @@ namespace PelnoNix.Tests
             {
                 frmMainRecord.MOutputFileName = Ui.NewFolder();
                 frmMainRecord.MOutputFileNameSuffix = "office";
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); // dates like 11.12.2026 22:54:15
                 try
                 {
                     using (new Dialogs(dialog => { proposed = Dialogs.Describe(dialog); return false; }))
@@ -41,6 +47,7 @@ namespace PelnoNix.Tests
                 finally
                 {
                     frmMainRecord.MOutputFileNameSuffix = "";
+                    Thread.CurrentThread.CurrentCulture = culture;
                 }
                 Assert.Matches(@"\| \d\d-\d\d-\d{4}-\d\d-\d\d-\d\d_office \|", proposed);
                 string file = Ui.Get<Label>(form, "lblFileName").Text;
@@ -61,6 +68,7 @@ namespace PelnoNix.Tests
                 Assert.True(form.progressBar4.Position > 10000);
                 Assert.Matches("^00:00:0[1-3] ", form.txtDate.Text);
                 Record(form, 500);
+                Assert.Equal(BASSActive.BASS_ACTIVE_STOPPED, Bass.BASS_ChannelIsActive(Ui.Get<int>(form, "_recHandle")));
 
                 byte[] wav = File.ReadAllBytes(file);
                 Assert.Equal(22050, BitConverter.ToInt32(wav, 24));
@@ -93,6 +101,35 @@ namespace PelnoNix.Tests
                 form.btnUndo.PerformClick();
                 Assert.Equal(0, new FileInfo(file).Length);
             }
+        }
+
+        [Fact]
+        public void AStopThatCannotWriteTheFileReportsTheError()
+        {
+            string file;
+            using (frmMainRecord form = StartWithNewFile(out file))
+            using (Dialogs dialogs = new Dialogs(dialog => { dialog.Close(); return true; }))
+            {
+                form.btnRecord.PerformClick();
+                Directory.Delete(Path.GetDirectoryName(file), true);
+                Record(form, 300);
+                Assert.Contains(typeof(DirectoryNotFoundException).FullName, Assert.Single(dialogs.Seen));
+            }
+        }
+
+        [Fact]
+        public void AnEightBitRecorderHandsOverEightBitSamples()
+        {
+            MemoryStream data = new MemoryStream();
+            using (new WaveInRecorder(-1, new WaveFormat(8000, 8, 1), 1 << 16, 3, delegate(IntPtr buffer, int size)
+            {
+                byte[] bytes = new byte[size];
+                Marshal.Copy(buffer, bytes, 0, size);
+                data.Write(bytes, 0, size);
+            }))
+                Thread.Sleep(300);
+            Assert.NotEqual(0, data.Length);
+            Assert.All(data.ToArray(), sample => Assert.InRange(sample, 60, 196));
         }
 
         /// <summary>Reads the bits hidden in the lowest bit of the 16-bit samples that the key chooses.</summary>

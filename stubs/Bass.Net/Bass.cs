@@ -220,7 +220,7 @@ namespace Un4seen.Bass
         {
             int handle = NewHandle();
             lock (_recorders)
-                _recorders[handle] = new Recorder(handle, freq, chans, proc, user);
+                _recorders[handle] = new Recorder(handle, freq, chans, (flags & BASSRecord.BASS_SAMPLE_8BITS) != 0, proc, user);
             return handle;
         }
     }

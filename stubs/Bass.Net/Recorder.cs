@@ -1,5 +1,5 @@
 // Stand-in for a BASS recording channel: no microphone is read; a background thread hands the RECORDPROC,
-// about every 100 ms and in real time, 16-bit PCM of a steady 440 Hz tone at half scale.
+// about every 100 ms and in real time, 16-bit PCM (8-bit unsigned with BASS_SAMPLE_8BITS) of a steady 440 Hz tone at half scale.
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -11,9 +11,9 @@ namespace Un4seen.Bass
     {
         private volatile bool _stopped;
 
-        public Recorder(int handle, int freq, int chans, RECORDPROC proc, int user)
+        public Recorder(int handle, int freq, int chans, bool eightBits, RECORDPROC proc, int user)
         {
-            new Thread(() => Run(handle, freq, chans, proc, user)) { IsBackground = true }.Start();
+            new Thread(() => Run(handle, freq, chans, eightBits, proc, user)) { IsBackground = true }.Start();
         }
 
         public bool Running
@@ -26,7 +26,7 @@ namespace Un4seen.Bass
             _stopped = true;
         }
 
-        private void Run(int handle, int freq, int chans, RECORDPROC proc, int user)
+        private void Run(int handle, int freq, int chans, bool eightBits, RECORDPROC proc, int user)
         {
             Stopwatch clock = Stopwatch.StartNew();
             long sent = 0;
@@ -38,10 +38,11 @@ namespace Un4seen.Bass
                 for (int i = 0; i < pcm.Length; i++)
                     pcm[i] = (short)(16384 * Math.Sin(2 * Math.PI * 440 * (sent + i / chans) / freq));
                 sent = due;
-                GCHandle pin = GCHandle.Alloc(pcm, GCHandleType.Pinned);
+                Array data = eightBits ? (Array)Array.ConvertAll(pcm, s => (byte)(128 + (s >> 8))) : pcm;
+                GCHandle pin = GCHandle.Alloc(data, GCHandleType.Pinned);
                 try
                 {
-                    if (!_stopped && !proc(handle, pin.AddrOfPinnedObject(), pcm.Length * 2, user))
+                    if (!_stopped && !proc(handle, pin.AddrOfPinnedObject(), Buffer.ByteLength(data), user))
                         _stopped = true;
                 }
                 finally

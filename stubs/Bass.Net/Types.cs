@@ -37,7 +37,8 @@ namespace Un4seen.Bass
 
     public enum BASSRecord
     {
-        BASS_RECORD_DEFAULT = 0
+        BASS_RECORD_DEFAULT = 0,
+        BASS_SAMPLE_8BITS = 1
     }
 
     public enum BASSFXPhase
