@@ -39,7 +39,6 @@ namespace PelnoNix
         {
             _fileName = lstPlayItems.SelectedItem.ToString();
             lblFileName.Text = _fileName;
-            Bass.BASS_StreamFree(_stream);
             streamFlag = true;
             play();
         }
