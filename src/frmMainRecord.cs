@@ -32,13 +32,6 @@ namespace PelnoNix
                 repeatToolStripMenuItem1.Enabled = false;
                 deleteToolStripMenuItem1.Enabled = false;
 
-                string splitVal;
-                string[] split;
-                splitVal = System.Environment.SystemDirectory;
-                string s = splitVal;
-                split = s.Split('\\');
-
-                
                 try
                 {
                     MOEffect = true;
@@ -55,14 +48,11 @@ namespace PelnoNix
                     
                     resManager = new ResourceManager("PelnoNix.SWResources", GetType().Assembly);
                     panelTrackBarandSpectrum.BackgroundImage = (Image)resManager.GetObject("panelBackWithSoundIcon.JPG");
-                    string UDomainpath;
-                    UDomainpath = System.Environment.UserDomainName.ToString();
                     string UserName;
-                    UserName = System.Environment.UserName.ToString();
+                    UserName = System.Environment.UserName;
                     string Dspath;
                     Dspath = System.Environment.SystemDirectory;
-                    s = Dspath;
-                    string[] spl = s.Split(':');                    
+                    string[] spl = Dspath.Split(':');
                     MOutputFileName = spl[0] + ":\\Documents and settings\\";
                     
                     System.IO.Directory.CreateDirectory(MOutputFileName + UserName + "\\My Documents\\TalmeTec Dictation");
@@ -136,7 +126,7 @@ namespace PelnoNix
                 File.SetAttributes(path9, attributes);
                 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -147,10 +137,9 @@ namespace PelnoNix
             {
                 string splitVal;
 
-                splitVal = System.Environment.SystemDirectory.ToString();
-                string s = splitVal;
+                splitVal = System.Environment.SystemDirectory;
                 string[] split;
-                split = s.Split(':');
+                split = splitVal.Split(':');
 
                 if (File.Exists(split[0] + @":\Program Files\TALMETEC\.NET\Bass.Net.dll"))
                 {
@@ -368,7 +357,7 @@ namespace PelnoNix
 
                 }
             }
-            catch (Exception cx)
+            catch (Exception)
             {
             }
         }
@@ -395,18 +384,16 @@ namespace PelnoNix
                 string TimeOnly;
 
                 TimeOnly = DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                string s = TimeOnly;
                 string[] split;
                 String Datevar;
 
-                split = s.Split(' ');
+                split = TimeOnly.Split(' ');
                 Datevar = split[0] + "-" + split[1];
 
-                string s1 = Datevar;
                 string[] split2;
-                split2 = s1.Split('/');
+                split2 = Datevar.Split('/');
                 string Timevar1;
-                Timevar1 = split2[2].ToString();
+                Timevar1 = split2[2];
                 string[] split3;
                 split3 = Timevar1.Split(':');
                 string Finaltime = split2[0] + "-" + split2[1] + "-" + split3[0] + "-" + split3[1] + "-" + split3[2];
@@ -425,7 +412,6 @@ namespace PelnoNix
                 if (dlg.ShowDialog() != DialogResult.Cancel)
                 {
                     recordedData = new MemoryStream();
-                    countSamplesRecorded = 0;
                     countSamplesRecorded = 0;
                     lblFileName.Text = dlg.FileName.EndsWith(".wav", StringComparison.OrdinalIgnoreCase) ? dlg.FileName : dlg.FileName + ".wav";
                     this.toolTip1.SetToolTip(this.lblFileName, this.lblFileName.Text);
