@@ -83,7 +83,7 @@ namespace PelnoNix
                     if (_fileName != string.Empty)
                     {
                         int length = _fileName.Length;
-                        string filetype = _fileName.ToString().Substring(length - 3, 3);
+                        string filetype = _fileName.Substring(length - 3, 3);
                         if (filetype.ToUpper() == "WAV")
                         {
                             flag = true;
@@ -211,11 +211,11 @@ namespace PelnoNix
                             if (Bass.BASS_ChannelPlay(_stream, false))
                             {
                                 System.IO.FileInfo fileLength = new System.IO.FileInfo(_fileName);
-                                double fileLengthValue = System.Convert.ToDouble(fileLength.Length);
-                                double docalculations = System.Convert.ToDouble(fileLengthValue / 1024 / 1024);
+                                double fileLengthValue = fileLength.Length;
+                                double fileSizeMB = fileLengthValue / 1024 / 1024;
 
                                 // enable and desable player controlls for record
-                                txtDate.Text = docalculations.ToString("#0.00") + "MB";
+                                txtDate.Text = fileSizeMB.ToString("#0.00") + "MB";
                                 timerUpdate.Start();
 
                                 btnDelete.Enabled = false;
@@ -363,9 +363,8 @@ namespace PelnoNix
                 {
                     Bass.BASS_ChannelStop(_stream);
 
-                    string filepath = _fileName;
                     int length = _fileName.Length;
-                    string filetype = filepath.ToString().Substring(length - 3, 3);
+                    string filetype = _fileName.Substring(length - 3, 3);
                     if (filetype.ToUpper() == "WAV")
                     {
                         btnUndo.Enabled = true;
@@ -539,15 +538,13 @@ namespace PelnoNix
                 if (Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_DEFAULT, 0, null) == true)
                 {
                     _wmaPlugIn = Bass.BASS_PluginLoad("basswma.dll");
-                    int[] rates = BassWma.BASS_WMA_EncodeGetRates(44100, 2, BASSWMAEncode.BASS_WMA_ENCODE_DEFAULT);
+                    BassWma.BASS_WMA_EncodeGetRates(44100, 2, BASSWMAEncode.BASS_WMA_ENCODE_DEFAULT);
                 }
                 Bass.BASS_Init(1, 44100, BASSInit.BASS_DEVICE_LATENCY, 0, null);
                 File.Create(_fileName).Close();
                 undoflag = true;
 
-                recordedData = null;
                 recordedData = new MemoryStream();
-                countSamplesRecorded = 0;
                 countSamplesRecorded = 0;
 
                 disabePlayerOptions();
@@ -621,11 +618,10 @@ namespace PelnoNix
             try
             {
                 byte[] buffer = new byte[size];
-                IntPtr source = data;
-                System.Runtime.InteropServices.Marshal.Copy(source, buffer, 0, size);
+                System.Runtime.InteropServices.Marshal.Copy(data, buffer, 0, size);
                 recordedData.Write(buffer, 0, buffer.Length);
-                countSamplesRecorded += size / 2;
-                tp = (countSamplesRecorded / 1024 / 1024d * 2).ToString("#0.000") + "MB";
+                countSamplesRecorded += size / BytesPerSample;
+                tp = (countSamplesRecorded / 1024 / 1024d * BytesPerSample).ToString("#0.000") + "MB";
 
             }
             catch (Exception)
@@ -679,7 +675,6 @@ namespace PelnoNix
                 stopplay();
                 timer2.Start();
                 playflag = false;
-                int countPlay = n;
 
                 if (lblFileName.Text != "")
                 {
@@ -716,7 +711,7 @@ namespace PelnoNix
 
 
 
-                            long msgLen = WaveUtility.CheckKeyForMessage(cmpStream, messageStream.Length);
+                            WaveUtility.CheckKeyForMessage(cmpStream, messageStream.Length);
                             micmute = false;
                             microphoneval();
 
