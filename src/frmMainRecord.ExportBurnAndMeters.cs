@@ -33,7 +33,6 @@ namespace PelnoNix
                 lblMessage.Text = "please wait,conversion processing...";
                 if (_fileName != "")
                 {
-                    string[] sp_arr = _fileName.Split('.');
                     try
                     {
                         inputFileFormat = audioConverter.CheckSoundFormat(_fileName);
@@ -53,16 +52,14 @@ namespace PelnoNix
                 int index;
                 int length;
                 int StringLength;
-                string myString;
                 string mystr;
 
-                myString = _fileName;
-                length = myString.Length;
-                index = myString.LastIndexOf("\\");
+                length = _fileName.Length;
+                index = _fileName.LastIndexOf("\\");
                 StringLength = length - index;
-                string mystr1 = myString.Substring(index + 1, StringLength - 1);
+                string mystr1 = _fileName.Substring(index + 1, StringLength - 1);
                 int len = mystr1.Length;
-                mystr = mystr1.ToString().Remove(len - 3, 3);
+                mystr = mystr1.Remove(len - 3, 3);
                 sf.FileName = mystr;
                 if (sf.ShowDialog() != DialogResult.OK)
                 {
@@ -80,18 +77,17 @@ namespace PelnoNix
                     MadlldlibWrapper.Callback reporter = new MadlldlibWrapper.Callback(ReportStatusMad);
                     FileInfo fi = new FileInfo(inputFile);
                     soundFileSize = (int)fi.Length;
-                    string st = outputFile.ToString();
-                    string str1 = Path.ChangeExtension(st, null);
+                    string str1 = Path.ChangeExtension(outputFile, null);
                     if (str1.EndsWith("."))
                     {
                         str1 = str1.Remove(str1.Length - 1, 1);
                     }
-                    outputFile = str1.ToString() +".Wav";
+                    outputFile = str1 + ".Wav";
                     audioConverter.Convert(inputFile, outputFile, outputFileFormat, reporter);
 
                     lblMessage.Text = "please wait,conversion processing...";
 
-                    string msg = "Successfully converted " + inputFile.ToString() + " to " + outputFile.ToString();
+                    string msg = "Successfully converted " + inputFile + " to " + outputFile;
                     MessageBox.Show(msg, "Done.", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     lblMessage.Text = "conversion finished.";
@@ -116,8 +112,6 @@ namespace PelnoNix
         {
             try
             {
-                string dir = Environment.SystemDirectory;
-                string[] dir1 = dir.Split('\\');
                 string dirname = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
                 if (File.Exists (AppDomain.CurrentDomain.BaseDirectory + "lame_enc.txt") == false)
                 {
@@ -187,16 +181,14 @@ namespace PelnoNix
                 int index;
                 int length;
                 int StringLength;
-                string myString;
                 string mystr;
 
-                myString = _fileName ;
-                length = myString.Length;
-                index = myString.LastIndexOf("\\");
+                length = _fileName.Length;
+                index = _fileName.LastIndexOf("\\");
                 StringLength = length - index;
-                string mystr1 = myString.Substring(index + 1, StringLength - 1);
+                string mystr1 = _fileName.Substring(index + 1, StringLength - 1);
                 int len = mystr1.Length;
-                mystr = mystr1.ToString().Remove(len - 3, 3);
+                mystr = mystr1.Remove(len - 3, 3);
                 sf.FileName = mystr;
 
                 if (sf.ShowDialog() != DialogResult.OK)
@@ -209,7 +201,7 @@ namespace PelnoNix
 
                 outputFileFormat = Aumpel.soundFormat.MP3;
 
-                if ((int)outputFileFormat == (int)Aumpel.soundFormat.MP3)
+                if (outputFileFormat == Aumpel.soundFormat.MP3)
                 {
                     try
                     {
@@ -221,13 +213,13 @@ namespace PelnoNix
                             outputFile = outputFile.Remove(outputFile.Length - 1, 1);
                         }
                         outputFile = outputFile.Remove(outputFile.LastIndexOf('.'));
-                        outputFile = outputFile.ToString() + ".Mp3";
+                        outputFile = outputFile + ".Mp3";
 
                         audioConverter.Convert(inputFile, (int)inputFileFormat, outputFile, (int)outputFileFormat, reporter);
                         audioConverter.SetMP3(inputFile);
 
                         lblMessage.Text = "please wait,conversion processing...";
-                        string msg = "Successfully converted " + inputFile.ToString() + " to " + outputFile.ToString();
+                        string msg = "Successfully converted " + inputFile + " to " + outputFile;
                         MessageBox.Show(msg, "Done.", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         lblMessage.Text = "conversion finished.";
@@ -252,8 +244,6 @@ namespace PelnoNix
         {
             try
             {
-                string dir = Environment.SystemDirectory;
-                string[] dir1 = dir.Split('\\');
                 string dirname = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
                 if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "lame_enc.txt") == false)
                 {
@@ -299,10 +289,9 @@ namespace PelnoNix
 
         private void menuFileBurn_Click(System.Object sender, System.EventArgs e)
         {
-            String systemdir = Environment.SystemDirectory.ToString();
+            String systemdir = Environment.SystemDirectory;
             string[] dir1 = systemdir.Split(':');
             string drivename = dir1[0];
-            int index1 = systemdir.LastIndexOf('\\');//d:\\windows\\system32
             try
             {
                 if (File.Exists(drivename + ":\\Program Files\\NCT\\DiscWriter2\\Redist\\NCTDataCDWriter2.dll"))
@@ -604,7 +593,7 @@ namespace PelnoNix
                         if (k1 != 0)
                         {
                             _fileName = lstPlayItems.Items[k].ToString();
-                            lstPlayItems.SelectedItem = _fileName.ToString();
+                            lstPlayItems.SelectedItem = _fileName;
                             play();
                         }
                     }
@@ -697,15 +686,11 @@ namespace PelnoNix
                         onceflag = false;
                     }
 
-                    double Firstlength;
-                    double secondlength;
-                    Firstlength = Bass.BASS_ChannelGetPosition(_stream) / 10000;
-                    secondlength = Bass.BASS_ChannelGetLength(_stream) / 10000;
                     System.IO.FileStream fs = new FileStream(_fileName, FileMode.Open, FileAccess.Read);
                     double firstlength = fs.Length;
                     long length = fs.Position;
                     fs.Close();
-                    if ((firstlength.ToString()) == (length.ToString()))
+                    if (firstlength == length)
                     {
                         stopplay();
                     }
