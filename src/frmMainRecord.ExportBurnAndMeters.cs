@@ -121,8 +121,8 @@ namespace PelnoNix
                 {
                     if ((File.Exists(dirname + "\\" + "lame_enc.dll") == false))
                     {
-                        Lame_encdllFileNotFound myform = new Lame_encdllFileNotFound();
-                        myform.ShowDialog();
+                        Lame_encdllFileNotFound lameNotFound = new Lame_encdllFileNotFound();
+                        lameNotFound.ShowDialog();
                     }
                     else if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "lame_enc.txt") == true)
                     {
@@ -253,8 +253,8 @@ namespace PelnoNix
                 {
                     if ((File.Exists(dirname + "\\" + "lame_enc.dll") == false))
                     {
-                        Lame_encdllFileNotFound myform = new Lame_encdllFileNotFound();
-                        myform.ShowDialog();
+                        Lame_encdllFileNotFound lameNotFound = new Lame_encdllFileNotFound();
+                        lameNotFound.ShowDialog();
                     }
                     else if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "lame_enc.txt") == true)
                     {
@@ -310,9 +310,9 @@ namespace PelnoNix
                 }
                 else
                 {
-                    TalmeTecMessage companyName = new TalmeTecMessage();
-                    companyName.speechmessageflag = false;
-                    companyName.ShowDialog();
+                    TalmeTecMessage driverMessage = new TalmeTecMessage();
+                    driverMessage.speechmessageflag = false;
+                    driverMessage.ShowDialog();
                 }
             }
             catch (System.Exception)
@@ -325,8 +325,8 @@ namespace PelnoNix
             try
             {
                 frmMain objBurnToCD = new frmMain();
-                TalmeTecMessage companyName = new TalmeTecMessage();
-                if (companyName.messageflag == true)
+                TalmeTecMessage driverMessage = new TalmeTecMessage();
+                if (driverMessage.messageflag == true)
                 {
                 }
                 else
