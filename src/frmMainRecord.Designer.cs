@@ -1473,12 +1473,12 @@ namespace PelnoNix
         public bool stopfileflagforonceflag = false;
         public static int k = 0;
         public static int k1 = 0;
-        public static int vl = 0;
+        public static int positionValue = 0;
         public System.IO.FileStream fs = null;
 
         public Un4seen.Bass.RECORDPROC _myRecProc;
         public string temp;
-        public static string tp;
+        public static string recordedSize;
         //For accomodating Mic In Volume
         public bool micmute = false;
         public int i = 0;

@@ -52,15 +52,15 @@ namespace PelnoNix
                 int index;
                 int length;
                 int StringLength;
-                string mystr;
+                string suggestedName;
 
                 length = _fileName.Length;
                 index = _fileName.LastIndexOf("\\");
                 StringLength = length - index;
-                string mystr1 = _fileName.Substring(index + 1, StringLength - 1);
-                int len = mystr1.Length;
-                mystr = mystr1.Remove(len - 3, 3);
-                sf.FileName = mystr;
+                string fileNameOnly = _fileName.Substring(index + 1, StringLength - 1);
+                int len = fileNameOnly.Length;
+                suggestedName = fileNameOnly.Remove(len - 3, 3);
+                sf.FileName = suggestedName;
                 if (sf.ShowDialog() != DialogResult.OK)
                 {
                     lblMessage.Text = "";
@@ -77,12 +77,12 @@ namespace PelnoNix
                     MadlldlibWrapper.Callback reporter = new MadlldlibWrapper.Callback(ReportStatusMad);
                     FileInfo fi = new FileInfo(inputFile);
                     soundFileSize = (int)fi.Length;
-                    string str1 = Path.ChangeExtension(outputFile, null);
-                    if (str1.EndsWith("."))
+                    string pathWithoutExtension = Path.ChangeExtension(outputFile, null);
+                    if (pathWithoutExtension.EndsWith("."))
                     {
-                        str1 = str1.Remove(str1.Length - 1, 1);
+                        pathWithoutExtension = pathWithoutExtension.Remove(pathWithoutExtension.Length - 1, 1);
                     }
-                    outputFile = str1 + ".Wav";
+                    outputFile = pathWithoutExtension + ".Wav";
                     audioConverter.Convert(inputFile, outputFile, outputFileFormat, reporter);
 
                     lblMessage.Text = "please wait,conversion processing...";
@@ -181,15 +181,15 @@ namespace PelnoNix
                 int index;
                 int length;
                 int StringLength;
-                string mystr;
+                string suggestedName;
 
                 length = _fileName.Length;
                 index = _fileName.LastIndexOf("\\");
                 StringLength = length - index;
-                string mystr1 = _fileName.Substring(index + 1, StringLength - 1);
-                int len = mystr1.Length;
-                mystr = mystr1.Remove(len - 3, 3);
-                sf.FileName = mystr;
+                string fileNameOnly = _fileName.Substring(index + 1, StringLength - 1);
+                int len = fileNameOnly.Length;
+                suggestedName = fileNameOnly.Remove(len - 3, 3);
+                sf.FileName = suggestedName;
 
                 if (sf.ShowDialog() != DialogResult.OK)
                 {
@@ -662,7 +662,7 @@ namespace PelnoNix
                     if (travkposflag == false)
                     {
                         colorTrackBar1.Value = bypresent;
-                        vl = colorTrackBar1.Value;
+                        positionValue = colorTrackBar1.Value;
                     }
                     bypresent -= (hhp * 3600) + (mmp * 60);
                     if (bypresent >= 60)

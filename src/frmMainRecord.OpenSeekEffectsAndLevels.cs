@@ -128,7 +128,7 @@ namespace PelnoNix
                 min2 = 0;
                 hor++;
             }
-            txtDate.Text = String.Format("{0:D2}:{1:D2}:{2:D2}", hor, min2, sec2) + "  " + tp;
+            txtDate.Text = String.Format("{0:D2}:{1:D2}:{2:D2}", hor, min2, sec2) + "  " + recordedSize;
         }
         #endregion
     }

@@ -39,7 +39,7 @@ namespace PelnoNix
 
                 btnDelete.Enabled = false;
 
-                colorTrackBar1.Value = vl;
+                colorTrackBar1.Value = positionValue;
 
                 progressBar4.Position = 0;
                 progressBar4.Enabled = false;
@@ -284,9 +284,9 @@ namespace PelnoNix
                 }
                 else
                 {
-                    vl = colorTrackBar1.Value;
+                    positionValue = colorTrackBar1.Value;
 
-                    colorTrackBar1.Value = vl;
+                    colorTrackBar1.Value = positionValue;
                     playflag = false;
 
 
@@ -621,7 +621,7 @@ namespace PelnoNix
                 System.Runtime.InteropServices.Marshal.Copy(data, buffer, 0, size);
                 recordedData.Write(buffer, 0, buffer.Length);
                 countSamplesRecorded += size / BytesPerSample;
-                tp = (countSamplesRecorded / 1024 / 1024d * BytesPerSample).ToString("#0.000") + "MB";
+                recordedSize = (countSamplesRecorded / 1024 / 1024d * BytesPerSample).ToString("#0.000") + "MB";
 
             }
             catch (Exception)
