@@ -326,10 +326,7 @@ namespace PelnoNix
             {
                 frmMain objBurnToCD = new frmMain();
                 TalmeTecMessage driverMessage = new TalmeTecMessage();
-                if (driverMessage.messageflag == true)
-                {
-                }
-                else
+                if (driverMessage.messageflag == false)
                 {
                     objBurnToCD.ShowDialog();
                 }
@@ -574,10 +571,7 @@ namespace PelnoNix
                 float positiontime;
                 float remainingtimme;
 
-                if (Bass.BASS_ChannelIsActive(_stream) == BASSActive.BASS_ACTIVE_PLAYING)
-                {
-                }
-                else
+                if (Bass.BASS_ChannelIsActive(_stream) != BASSActive.BASS_ACTIVE_PLAYING)
                 {
                     timerUpdate.Stop();
                     timeProgress.Stop();
@@ -697,10 +691,7 @@ namespace PelnoNix
                     if ((bypresent == 0 && hhrem == 0) || remain == 0)
                     {
                         stopplay();
-                        if (looping == false)
-                        {
-                        }
-                        else if (looping == true)
+                        if (looping == true)
                         {
                             if (newfileplayflag == false)
                             {

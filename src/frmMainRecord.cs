@@ -69,12 +69,8 @@ namespace PelnoNix
                     }
                     
 
-                    if (Bass.BASS_Init(1, 44100, BASSInit.BASS_DEVICE_LATENCY, 0, null))
-                    {
-                    }
-                    if (Bass.BASS_Init(1, 44100, BASSInit.BASS_DEVICE_LATENCY, 0, null))
-                    {
-                    }
+                    Bass.BASS_Init(1, 44100, BASSInit.BASS_DEVICE_LATENCY, 0, null);
+                    Bass.BASS_Init(1, 44100, BASSInit.BASS_DEVICE_LATENCY, 0, null);
                     btnDelete.Enabled = false;
                     disabePlayerOptions();
                     disableRecordOptions();
