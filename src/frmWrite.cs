@@ -803,7 +803,6 @@ namespace PelnoNix
 		{
 			lblPhase.Text = "";
 			lblStatus.Text = "";
-			lblPhase.Text = "";
 			lblTime.Text = "00:00:00";
 			lblDriveStatus.Text = "Idle";
 			lblDriveEstBlocks.Text = "0";
