@@ -98,7 +98,7 @@ namespace PelnoNix
             {
                 return false;
             }
-            short[] samples = new short[length / 2];
+            short[] samples = new short[length / BytesPerSample];
             System.Runtime.InteropServices.Marshal.Copy(buffer, samples, 0, samples.Length);
             int left = 0, right = 0;
             for (int s = 0; s + 1 < samples.Length; s += 2)
